@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class DataItem : ScriptableObject
+{
+    public ItemType itemType;
+    public int itemIndex;
+}

@@ -1,0 +1,7 @@
+public enum EStartDirIndex
+{
+    up,
+    down,
+    right,
+    left
+}

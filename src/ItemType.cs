@@ -1,0 +1,9 @@
+public enum ItemType
+{
+    Tank,
+    MainGun,
+    Sub1,
+    Drone,
+    Coin,
+    Cash
+}

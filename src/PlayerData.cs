@@ -1,0 +1,9 @@
+[System.Serializable]
+public class PlayerData
+{
+    public int Coin;
+    public int Dia;
+    public int BestPlanetIndex;
+    public int CurrentPlanetIndex;
+    public bool IsCleanAds;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class TankSlot : MonoBehaviour
+{
+    [SerializeField] protected ItemType slotType;
+}
