@@ -14,14 +14,13 @@ public class DataItemManager : MonoBehaviour
     /// </summary>
     public bool IsNeedToReInputData = true;
     /// <summary>
-    /// The path uses backslashes, while Resources paths normally use forward slashes, so
-    /// Resources.LoadAll should be checked on each target platform.
+    /// Resources paths use forward slashes on every platform.
     /// </summary>
-    public string rootPath = @"DataItem\"; 
+    public string rootPath = "DataItem/";
     public string[] searchFolderNamesInResources = { "Tank", "MainGun", "Sub1", "Dron" };
     public string[] treasureItemsFolderNames = { "Coin", "Cash" };
     public string[] rouletteItemsFolderNames = { "Roulette" };
-    string lastPath = "\\";
+    string lastPath = "/";
 
     public List<DataWeaponItem> weaponItems = new List<DataWeaponItem>();
     public List<DataItem> treasureItems = new List<DataItem>();
@@ -103,8 +102,7 @@ public class DataItemManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Builds the type lookups from the serialized lists. Roulette items are not added here, so
-    /// rouletteItemDic stays empty unless something else fills it.
+    /// Builds the type lookups from the serialized lists.
     /// </summary>
     void InitItemDic()
     {
@@ -120,6 +118,11 @@ public class DataItemManager : MonoBehaviour
         {
             treasureItemForCash = treasureItems[i];
             AddTreasureDataItemIntoDic(treasureItemForCash);
+        }
+
+        for (int i = 0; i < rouletteRewardItems.Count; i++)
+        {
+            AddRouletteDataItemIntoDic(rouletteRewardItems[i]);
         }
     }
 
