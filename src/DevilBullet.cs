@@ -29,9 +29,8 @@ public class DevilBullet : ThrouableBullet
     /// </summary>
     protected virtual void OnTriggerStay2D(Collider2D collision)
     {
-        // If that collider is not an enemy, hitUnit is null on the next stay and this branch would
-        // dereference it.
-        if (collision.Equals(lastHitCol))
+        // A collider that is not an enemy leaves hitUnit null, so its next stay looks it up again.
+        if (collision.Equals(lastHitCol) && hitUnit != null)
         {
             linkedIngameBullet.ColliderTrigger(hitUnit);
             // Damage and slow are applied on every stay frame, not just once per hit.
