@@ -44,8 +44,9 @@ Console.WriteLine($"[catalogue] GetRouletteItemByType(Coin) = {string.Join(", ",
 Console.WriteLine($"[catalogue] ObtainWeaponKindAmount = {items.ObtainWeaponKindAmount}");
 
 Viewer viewer = scene.viewer;
-void PrintViewer(string mode, DataWeaponItem item)
+void ShowViewer(string mode, Action<DataWeaponItem, Color> update, DataWeaponItem item)
 {
+    update(item, ColorSetting.weaponBackgroundColor);
     Scene.Run(0.6f);
     string button = viewer.btnObjs[0].activeSelf
         ? $"price {viewer.btnPriceText.text} ({viewer.goodsImg.sprite.name}, {(viewer.btnPriceText.color.Equals(Color.red) ? "red" : "white")})"
@@ -55,25 +56,16 @@ void PrintViewer(string mode, DataWeaponItem item)
     foreach (var row in viewer.attributeViewer.Where(r => r.gameObject.activeSelf))
         Console.WriteLine($"[item panel]     {TextOf(row, "titleText")} {TextOf(row, "valueText")}: bar {Scene.Get<Image>(row, "currentBar").fillAmount:F2}, next {Scene.Get<Image>(row, "nextLevelBar").fillAmount:F2}");
 }
-Color theme = ColorSetting.weaponBackgroundColor;
 DataWeaponItem gun = items.GetWeaponDataItemByTypeAndIndex(ItemType.MainGun, 0);
 DataWeaponItem laser = items.GetWeaponDataItemByTypeAndIndex(ItemType.MainGun, 1);
 DataWeaponItem sub = items.GetWeaponDataItemByTypeAndIndex(ItemType.Sub1, 0);
-DataWeaponItem tank = items.GetWeaponDataItemByTypeAndIndex(ItemType.Tank, 0);
-viewer.UpdateViewerForWeaponBtnInLobby(gun, theme);
-PrintViewer("lobby", gun);
-viewer.UpdateViewerForWeaponBtnInLobby(sub, theme);
-PrintViewer("lobby", sub);
-viewer.UpdateViewerForShop(laser, theme);
-PrintViewer("shop", laser);
-viewer.UpdateViewerForShop(sub, theme);
-PrintViewer("shop", sub);
-viewer.UpdateViewerForShop(gun, theme);
-PrintViewer("shop", gun);
-viewer.UpdateViewerForPreview(laser, theme);
-PrintViewer("preview", laser);
-viewer.UpdateViewerForWeaponBtnInLobby(tank, theme);
-PrintViewer("lobby", tank);
+ShowViewer("lobby", viewer.UpdateViewerForWeaponBtnInLobby, gun);
+ShowViewer("lobby", viewer.UpdateViewerForWeaponBtnInLobby, sub);
+ShowViewer("shop", viewer.UpdateViewerForShop, laser);
+ShowViewer("shop", viewer.UpdateViewerForShop, sub);
+ShowViewer("shop", viewer.UpdateViewerForShop, gun);
+ShowViewer("preview", viewer.UpdateViewerForPreview, laser);
+ShowViewer("lobby", viewer.UpdateViewerForWeaponBtnInLobby, items.GetWeaponDataItemByTypeAndIndex(ItemType.Tank, 0));
 
 object dragged = null;
 EventManager.Instance.AddListener(ConstValue.EventDragableItemOn, new EventData(scene.draggableItemBtn.gameObject, poster => dragged = poster));
