@@ -25,10 +25,7 @@ public class LobbyTests : SceneTest
     [Fact]
     public void NoAdsButtonHidesOnceLoadedWhenAdsAreRemoved()
     {
-        Engine.Reset();
-        File.WriteAllText("playerprefs.txt", "IsCleanAds=1\n");
-        scene = Scene.Build();
-        Engine.Frame(1f / 60);
+        Start("IsCleanAds=1\n", 1f / 60);
         Assert.True(scene.noAdsBtn.gameObject.activeSelf);
         Scene.Run(0.1f);
         Assert.False(scene.noAdsBtn.gameObject.activeSelf);

@@ -9,12 +9,12 @@ public abstract class SceneTest
 {
     protected Scene scene;
 
-    /// <summary>Starts the scene afresh from the given save file and runs it until loaded.</summary>
-    protected void Start(string playerPrefs = "Coin=1500\nDia=30\nBestPlanetIndex=1\nCurrentPlanetIndex=1\n")
+    /// <summary>Starts the scene afresh from the given save file and runs it (by default until loaded).</summary>
+    protected void Start(string playerPrefs = "Coin=1500\nDia=30\nBestPlanetIndex=1\nCurrentPlanetIndex=1\n", float seconds = 1f)
     {
         Engine.Reset();
         File.WriteAllText("playerprefs.txt", playerPrefs);
         scene = Scene.Build();
-        Scene.Run(1f);
+        Scene.Run(seconds);
     }
 }
