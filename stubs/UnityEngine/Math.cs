@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine: vectors, rotations, colours and the math helpers the scripts call.
 using System;
-using System.Globalization;
 
 namespace UnityEngine
 {

@@ -131,14 +131,6 @@ namespace UnityEngine
             return c;
         }
 
-        public T AddComponent<T>() where T : Component
-        {
-            var c = Add(typeof(T));
-            if (c is MonoBehaviour b && Engine.playing && activeInHierarchy)
-                Engine.Wake(b);
-            return (T)c;
-        }
-
         public T GetComponent<T>() => components.Where(c => !c.destroyed).OfType<T>().FirstOrDefault();
 
         public void SendMessage(string methodName, object value)
