@@ -106,18 +106,14 @@ public class DataItemManager : MonoBehaviour
     /// </summary>
     void InitItemDic()
     {
-        DataWeaponItem weaponItemForCash = null;
         for (int i = 0; i < weaponItems.Count; i++)
         {
-            weaponItemForCash = weaponItems[i];
-            AddDataItemIntoDic1(weaponItemForCash);
+            AddWeaponDataItemIntoDic(weaponItems[i]);
         }
 
-        DataItem treasureItemForCash = null;
         for (int i = 0; i < treasureItems.Count; i++)
         {
-            treasureItemForCash = treasureItems[i];
-            AddTreasureDataItemIntoDic(treasureItemForCash);
+            AddTreasureDataItemIntoDic(treasureItems[i]);
         }
 
         for (int i = 0; i < rouletteRewardItems.Count; i++)
@@ -130,7 +126,7 @@ public class DataItemManager : MonoBehaviour
     /// Groups items by item type, creating the list on first use; an item already in that list is
     /// not added again.
     /// </summary>
-    void AddDataItemIntoDic1(DataWeaponItem dataItem)
+    void AddWeaponDataItemIntoDic(DataWeaponItem dataItem)
     {
         ItemType itemType = dataItem.itemType;
         if (weaponItemDic.ContainsKey(itemType) == false)
