@@ -44,7 +44,6 @@ public class Viewer : MonoBehaviour
     {
         UpdateRankIcon(itemData);
 
-        Color bgColor = Color.white;
         UpdateAttributeViewer(itemData, mainColor);
 
         btnObjs[0].SetActive(false);
@@ -60,8 +59,6 @@ public class Viewer : MonoBehaviour
     public void UpdateViewerForWeaponBtnInLobby(DataWeaponItem itemData, Color mainColor)
     {
         UpdateRankIcon(itemData);
-
-        Color bgColor = Color.white;
 
         bool isAbleBuy = itemData.CanUpgrade();
         bool isMaxLevel = itemData.IsMaxLevel;
@@ -102,15 +99,12 @@ public class Viewer : MonoBehaviour
             lastCoinValue = itemData.needCoinForUpgrade;
         }
 
-        bgColor = ColorSetting.GetBuyAbleTextColor(isAbleBuy);
-        btnPriceText.color = bgColor;
+        btnPriceText.color = ColorSetting.GetBuyAbleTextColor(isAbleBuy);
     }
 
     public void UpdateViewerForShop(DataWeaponItem itemData, Color mainColor)
     {
         UpdateRankIcon(itemData);
-
-        Color bgColor = Color.white;
 
         bool isBuyWithDia = itemData.buyType == BuyType.Dia;
         bool isAbleBuy = false;
@@ -157,8 +151,7 @@ public class Viewer : MonoBehaviour
             lastCoinValue = price;
         }
 
-        bgColor = ColorSetting.GetBuyAbleTextColor(isAbleBuy);
-        btnPriceText.color = bgColor;
+        btnPriceText.color = ColorSetting.GetBuyAbleTextColor(isAbleBuy);
     }
 
     /// <summary>
@@ -172,7 +165,7 @@ public class Viewer : MonoBehaviour
 
         if (itemData.upgradeType == 0)
         {
-            int currrentPower = itemData.GetCurrentPower();
+            int currentPower = itemData.GetCurrentPower();
             int maxPower = itemData.GetPowerByLevel(itemData.itemMaxLevel);
 
             int nextPower             = itemData.GetPowerByLevel(itemData.itemLevel + 1) ;
@@ -186,9 +179,9 @@ public class Viewer : MonoBehaviour
 
             attributeViewer[0].UpdateViewer(
                 attributeTitle     : upgradeType[0],
-                mainValueString    : currrentPower.ToString("N0"),
+                mainValueString    : currentPower.ToString("N0"),
                 themeColor         : titleColor,
-                currentValue       : currrentPower,
+                currentValue       : currentPower,
                 maxValue           : maxPower,
                 nextLevelValue     : nextPower
                 );
@@ -215,13 +208,13 @@ public class Viewer : MonoBehaviour
             // throws.
             DataTankAsItem data = itemData as DataTankAsItem;
 
-            int currrentPower = data.GetTankHp();       // tank hp
+            int currentPower = data.GetTankHp();       // tank hp
             int maxPower = data.GetTankHpByLevel(data.itemMaxLevel);
 
             int nextPower = data.GetTankHpByLevel(itemData.itemLevel + 1);
             nextPower = Mathf.Min(nextPower, maxPower);
 
-            float btnCurrentDelay = (itemData as DataTankAsItem).tankSpeed;
+            float btnCurrentDelay = data.tankSpeed;
             // Speed is drawn on a scale of 0 to 3 and shown as a multiplier, e.g. 1.5 shows
             // "x1.5".
             float btnMaxDelay     = 3f;
@@ -230,9 +223,9 @@ public class Viewer : MonoBehaviour
 
             attributeViewer[0].UpdateViewer(
                 attributeTitle     : upgradeType[3],
-                mainValueString    : currrentPower.ToString("N0"),
+                mainValueString    : currentPower.ToString("N0"),
                 themeColor         : titleColor,
-                currentValue       : currrentPower,
+                currentValue       : currentPower,
                 maxValue           : maxPower,
                 nextLevelValue     : nextPower
                 );
