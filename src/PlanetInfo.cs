@@ -5,6 +5,6 @@ public class PlanetInfo : InfoList {
     protected override string GetValueString()
     {
         // Shows the stored index itself, not a count, with "N0" digit grouping.
-        return PlayerDataSaveManager.Instance.PlayerData.BestPlanetIndex.ToString("N0");
+        return PlayerDataSaveManager.Instance.PlayerData.BestPlanetIndex.ToString(ConstValue.Number0Form);
     }
 }

@@ -52,7 +52,7 @@ public class Viewer : MonoBehaviour
         itemDetailText.text = itemData.itemInfoString;
         btnExpectedValueText.text = $"최대 레벨  :  {itemData.itemMaxLevel}";
 
-        UnableBtnText.text = "미리 보기";
+        UnableBtnText.text = ConstValue.previewString;
         levelViewer.text = $"최대 레벨  :  {itemData.itemMaxLevel}";
     }
 
@@ -81,7 +81,7 @@ public class Viewer : MonoBehaviour
             btnObjs[0].SetActive(false);
             btnObjs[1].SetActive(true);
 
-            UnableBtnText.text = "최대 레벨";
+            UnableBtnText.text = ConstValue.maxLevelString;
         }
         else
         {
@@ -124,7 +124,7 @@ public class Viewer : MonoBehaviour
         {
             btnObjs[0].SetActive(false);
             btnObjs[1].SetActive(true);
-            UnableBtnText.text = "매 진";
+            UnableBtnText.text = ConstValue.soldOutString;
         }
         else
         {
@@ -179,7 +179,7 @@ public class Viewer : MonoBehaviour
 
             attributeViewer[0].UpdateViewer(
                 attributeTitle     : upgradeType[0],
-                mainValueString    : currentPower.ToString("N0"),
+                mainValueString    : currentPower.ToString(ConstValue.Number0Form),
                 themeColor         : titleColor,
                 currentValue       : currentPower,
                 maxValue           : maxPower,
@@ -223,7 +223,7 @@ public class Viewer : MonoBehaviour
 
             attributeViewer[0].UpdateViewer(
                 attributeTitle     : upgradeType[3],
-                mainValueString    : currentPower.ToString("N0"),
+                mainValueString    : currentPower.ToString(ConstValue.Number0Form),
                 themeColor         : titleColor,
                 currentValue       : currentPower,
                 maxValue           : maxPower,
@@ -256,7 +256,7 @@ public class Viewer : MonoBehaviour
 
                 attributeViewer[2].UpdateViewer(
                     attributeTitle     : upgradeType[0],
-                    mainValueString    : currHiddenPower.ToString("N0"),
+                    mainValueString    : currHiddenPower.ToString(ConstValue.Number0Form),
                     themeColor         : titleColor,
                     currentValue       : currHiddenPower,
                     maxValue           : maxHiddenPower,
@@ -288,12 +288,12 @@ public class Viewer : MonoBehaviour
         float maxTime = 0.5f;
         while(nowTime < maxTime) {
             currentValue = (int)Mathf.Lerp(currentValue, goalValue, nowTime / maxTime);
-            btnPriceText.text = currentValue.ToString("N0");
+            btnPriceText.text = currentValue.ToString(ConstValue.Number0Form);
 
             nowTime += Time.deltaTime;
             yield return null;
         }
         // The loop ends before the fraction reaches 1, so the exact goal is written last.
-        btnPriceText.text = goalValue.ToString("N0");
+        btnPriceText.text = goalValue.ToString(ConstValue.Number0Form);
     }
 }
