@@ -116,7 +116,7 @@ public class PlanetManager : MonoBehaviour
             planetStateIdx = 2; // lock
         }
 
-        planetTitleText.text = $"{planetData.PlanetName}";
+        planetTitleText.text = planetData.PlanetName;
 
         // E.g. CurrentBestStage 5 and LastStage 20 show "5 / 20".
         planetStateTopText.text = string.Format(topStateFormat, planetData.CurrentBestStage, planetData.LastStage);
@@ -134,7 +134,7 @@ public class PlanetManager : MonoBehaviour
         // Locked planets only alert. Only the current planet closes the panel, and any other
         // unlocked planet shows the wait-for-update alert.
         if(swiperWrapper.CurrentIndex > TankManager.Instance.BestPlanetIndex) {
-            AlertManager.Instance.MsgAlert($"이전 행성을 완료해주세요.");
+            AlertManager.Instance.MsgAlert(ConstValue.clearPrevPlanetMsg);
             return;
         }
         else if(swiperWrapper.CurrentIndex == TankManager.Instance.CurrentPlanetIndex) {
@@ -142,7 +142,7 @@ public class PlanetManager : MonoBehaviour
             return;
         }
 
-        AlertManager.Instance.MsgAlert($"업데이트를 기다려주세요.");
+        AlertManager.Instance.MsgAlert(ConstValue.waitForUpdateMsg);
     }
 
     public void OnClickBackBtn()
