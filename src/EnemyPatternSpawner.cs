@@ -145,25 +145,25 @@ public class EnemyPatternSpawner : MonoBehaviour
         Vector3 result = Vector3.zero;
         switch (index)
         {
-            case 0: // y = 1 => 위쪽에서 시작
+            case (int)EStartDirIndex.up: // y = 1 => 위쪽에서 시작
                 result = new Vector3(Random.Range(0.1f, 0.7f), 1f, 0f);
                 moveDirection = Vector3.down;
                 gapBtwEnemy = Vector3.right * distanceBtwEnemy;
                 waringPosOffset = Vector3.down;
                 break;
-            case 1: // y = 0 => 아래쪽에서 시작
+            case (int)EStartDirIndex.down: // y = 0 => 아래쪽에서 시작
                 result = new Vector3(Random.Range(0.1f, 0.7f), 0, 0f);
                 moveDirection = Vector3.up;
                 gapBtwEnemy = Vector3.right * distanceBtwEnemy;
                 waringPosOffset = Vector3.up;
                 break;
-            case 2: // x = 1 => 오른쪽에서 시작
+            case (int)EStartDirIndex.right: // x = 1 => 오른쪽에서 시작
                 result = new Vector3(1f, Random.Range(0.1f, 0.7f), 0);
                 moveDirection = Vector3.left;
                 gapBtwEnemy = Vector3.up * distanceBtwEnemy;
                 waringPosOffset = Vector3.left;
                 break;
-            case 3: // x = 0 => 왼쪽에서 시작
+            case (int)EStartDirIndex.left: // x = 0 => 왼쪽에서 시작
                 result = new Vector3(0, Random.Range(0.1f, 0.7f), 0);
                 moveDirection = Vector3.right;
                 gapBtwEnemy = Vector3.up * distanceBtwEnemy;
