@@ -214,10 +214,10 @@ public class Viewer : MonoBehaviour
             int nextPower = data.GetTankHpByLevel(itemData.itemLevel + 1);
             nextPower = Mathf.Min(nextPower, maxPower);
 
-            float btnCurrentDelay = data.tankSpeed;
+            float btnCurrentSpeed = data.tankSpeed;
             // Speed is drawn on a scale of 0 to 3 and shown as a multiplier, e.g. 1.5 shows
             // "x1.5".
-            float btnMaxDelay     = 3f;
+            float btnMaxSpeed     = 3f;
 
             attributeViewer[0].gameObject.SetActive(true);
 
@@ -234,10 +234,10 @@ public class Viewer : MonoBehaviour
 
             attributeViewer[1].UpdateViewer(
                 attributeTitle     : upgradeType[4],
-                mainValueString    : $"x{btnCurrentDelay.ToString("F1")}",
+                mainValueString    : $"x{btnCurrentSpeed.ToString("F1")}",
                 themeColor         : titleColor,
-                currentValue       : btnCurrentDelay,
-                maxValue           : btnMaxDelay,
+                currentValue       : btnCurrentSpeed,
+                maxValue           : btnMaxSpeed,
                 nextLevelValue     : 0
                 );
 
