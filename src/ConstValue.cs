@@ -91,9 +91,9 @@ public static class ConstValue
     public const int maxGoodValue = 99999999;
 
     // UI 텍스트들
-    public static string buyStr = AlsaVo.Language.Instance.Get("popup", "buy");
-    public static string upgradeStr = AlsaVo.Language.Instance.Get("popup", "upgrade");
-    public static string rewardStr = AlsaVo.Language.Instance.Get("popup", "reward");
+    public static string buyStr = AlsaVo.Language.Instance.Get(PopupTag, buyKey);
+    public static string upgradeStr = AlsaVo.Language.Instance.Get(PopupTag, upgradeKey);
+    public static string rewardStr = AlsaVo.Language.Instance.Get(PopupTag, rewardKey);
     public const string coinTitleStr = "코인";
     public const string diaTitleStr = "다이아";
     public const string adsToDiaDetailStrFormat = "광고보고 {0} 다이아 얻기";
