@@ -93,30 +93,27 @@ void PrintPlanet(string when)
     Console.WriteLine($"[planet] {when}: index {scene.swiper.CurrentIndex} '{scene.planetTitle.text}' '{scene.planetTop.text}' '{scene.planetBottom.text}', "
         + $"TitlePlanet '{scene.titlePlanet.text}', WaveInfoPlanet '{scene.waveInfoPlanet.text}', PlanetInfo '{scene.planetInfo.text}', panel {(scene.planetManager.IsPlanetPanelOn ? "open" : "closed")}");
 }
-void Swipe(float dx) => scene.swiper.OnEndDrag(new PointerEventData { pressPosition = new Vector2(300, 500), position = new Vector2(300 + dx, 500) });
 void Tap()
 {
-    scene.alertPanel.SetActive(false);
-    scene.swiper.OnPointerClick(new PointerEventData());
-    if (scene.alertPanel.activeSelf)
-        Console.WriteLine($"[planet] alert: {scene.alertText.text}");
+    if (scene.Tap() is string alert)
+        Console.WriteLine($"[planet] alert: {alert}");
 }
 var lists = Scene.Get<System.Collections.Generic.List<PlanetList>>(scene.planetManager, "planetLists");
 Console.WriteLine($"[planet] {lists.Count} planets, locked: {string.Join(", ", lists.Select(l => l.IsLocked))}");
 PrintPlanet("after load");
-Swipe(-200);
+scene.Swipe(-200);
 PrintPlanet("swipe left");
 Tap();
 PrintPlanet("tap");
-Swipe(-200);
+scene.Swipe(-200);
 PrintPlanet("swipe left past the end");
-Swipe(200);
-Swipe(200);
+scene.Swipe(200);
+scene.Swipe(200);
 PrintPlanet("two swipes right");
 Tap();
-Swipe(200);
+scene.Swipe(200);
 PrintPlanet("swipe right past the start");
-Swipe(-200);
+scene.Swipe(-200);
 Tap();
 PrintPlanet("back on planet 1, tap");
 scene.planetManager.SetActiveCanvas(true);

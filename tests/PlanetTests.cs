@@ -1,20 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
-using UnityEngine;
-using UnityEngine.EventSystems;
 using Xunit;
 
 public class PlanetTests : SceneTest
 {
-    void Swipe(float dx) => scene.swiper.OnEndDrag(new PointerEventData { pressPosition = new Vector2(300, 500), position = new Vector2(300 + dx, 500) });
-
-    string Tap()
-    {
-        scene.alertPanel.SetActive(false);
-        scene.swiper.OnPointerClick(new PointerEventData());
-        return scene.alertPanel.activeSelf ? scene.alertText.text : null;
-    }
-
     [Fact]
     public void PlanetSelectShowsEachPlanetsStateAndOnlyTheCurrentOneEnters()
     {
@@ -26,22 +15,22 @@ public class PlanetTests : SceneTest
         Assert.Equal(new[] { "EARTH", "5 / 20", "정복 중", "Earth", "LOCKED", "1" },
             new[] { scene.planetTitle, scene.planetTop, scene.planetBottom, scene.titlePlanet, scene.waveInfoPlanet, scene.planetInfo }.Select(t => t.text));
 
-        Swipe(-200);
+        scene.Swipe(-200);
         Assert.Equal(new[] { "FIRO", "잠 김" }, new[] { scene.planetTitle.text, scene.planetBottom.text });
-        Assert.Equal("이전 행성을 완료해주세요.", Tap());
+        Assert.Equal("이전 행성을 완료해주세요.", scene.Tap());
         Assert.True(scene.planetManager.IsPlanetPanelOn);
-        Swipe(-200);
+        scene.Swipe(-200);
         Assert.Equal(2, scene.swiper.CurrentIndex);
 
-        Swipe(200);
-        Swipe(200);
+        scene.Swipe(200);
+        scene.Swipe(200);
         Assert.Equal("정복 완료", scene.planetBottom.text);
-        Assert.Equal("업데이트를 기다려주세요.", Tap());
-        Swipe(200);
+        Assert.Equal("업데이트를 기다려주세요.", scene.Tap());
+        scene.Swipe(200);
         Assert.Equal(0, scene.swiper.CurrentIndex);
 
-        Swipe(-200);
-        Assert.Null(Tap());
+        scene.Swipe(-200);
+        Assert.Null(scene.Tap());
         Assert.False(scene.planetManager.IsPlanetPanelOn);
         scene.planetManager.SetActiveCanvas(true);
         Assert.True(scene.planetManager.IsPlanetPanelOn);
